@@ -111,7 +111,7 @@ public class Login : MonoBehaviour {
         Debug.LogError(error.GenerateErrorReport());
         // Only this exact report text prints the hint, and every failure still goes to the main
         // menu.
-        if (error.GenerateErrorReport() == "/Client/LoginWithCustomID: Cannot resolve destination host")
+        if (error.GenerateErrorReport() == "/Client/LoginWithAndroidDeviceID: Cannot resolve destination host")
             print("Please check internet connection");
         SceneManager.LoadScene("mainmenu");
 
