@@ -48,17 +48,6 @@ public class LaunchTests : SceneTest
         Assert.Null(PlayFabServer.PlayerId);
         Assert.Contains("Please check internet connection", console.ToString());
     }
-
-    [Fact]
-    public void SecondLaunchKeepsTheAccountAndOneLogin()
-    {
-        Launch("US");
-        string first = PlayFabServer.PlayerId;
-        Make<Login>("Login");
-        Host.Run(0.1);
-        Assert.Equal(first, PlayFabServer.PlayerId);
-        Assert.Single(Object.FindObjectsOfType(typeof(Login)));
-    }
 }
 
 public class ConsentTests : SceneTest

@@ -1,24 +1,9 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 public class MenuTests : SceneTest
 {
-    Button consentButton;
-
-    // The menu scene: MainMenu on "ScriptRunnerMain" and the consent button, hidden.
-    MainMenu OpenMenu()
-    {
-        SceneManager.LoadScene("mainmenu");
-        var menu = Make<MainMenu>("ScriptRunnerMain");
-        consentButton = Make<Button>("ConsentButton");
-        consentButton.gameObject.SetActive(false);
-        menu.consentBut = consentButton;
-        Host.Frame();
-        return menu;
-    }
-
     [Fact]
     public void EachButtonOpensItsSceneAndCountsTheOpen()
     {
@@ -48,11 +33,9 @@ public class MenuTests : SceneTest
     [Fact]
     public void ConsentButtonShowsOnlyWithAConsentSaved()
     {
-        OpenMenu();
-        Assert.False(consentButton.gameObject.activeSelf);
+        Assert.False(OpenMenu().consentBut.gameObject.activeSelf);
         PlayerPrefs.SetInt("consent", 2);
-        OpenMenu();
-        Assert.True(consentButton.gameObject.activeSelf);
+        Assert.True(OpenMenu().consentBut.gameObject.activeSelf);
     }
 
     [Fact]

@@ -25,6 +25,17 @@ public abstract class SceneTest
     // An object of the scene, with its component, as Unity would load it.
     protected static T Make<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
 
+    // The menu scene: MainMenu on "ScriptRunnerMain" and the consent button, hidden; one frame run.
+    protected static MainMenu OpenMenu()
+    {
+        SceneManager.LoadScene("mainmenu");
+        var menu = Make<MainMenu>("ScriptRunnerMain");
+        menu.consentBut = Make<Button>("ConsentButton");
+        menu.consentBut.gameObject.SetActive(false);
+        Host.Frame();
+        return menu;
+    }
+
     // Lamps name1 to name(count - 1), black, as laid out in the scene; slot 0 is left empty.
     protected static T[] Lamps<T>(string name, int count) where T : Graphic, new()
     {
