@@ -168,8 +168,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     // Floats, not clamped: the scripts write 255 where Unity's colours run from 0 to 1.
