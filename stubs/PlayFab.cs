@@ -51,9 +51,12 @@ namespace PlayFab
             string message = Unreachable ? "Cannot resolve destination host"
                 : needsSignIn && PlayerId == null ? "Must be logged in to call this method" : null;
             if (message != null)
-                errorCallback?.Invoke(new PlayFabError { ApiEndpoint = "/Client/" + call, ErrorMessage = message });
+                Fail(call, message, errorCallback);
             return message != null;
         }
+
+        internal static void Fail(string call, string message, Action<PlayFabError> errorCallback) =>
+            errorCallback?.Invoke(new PlayFabError { ApiEndpoint = "/Client/" + call, ErrorMessage = message });
     }
 
     public static class PlayFabClientAPI
@@ -68,7 +71,7 @@ namespace PlayFab
             {
                 if (request.CreateAccount != true)
                 {
-                    errorCallback?.Invoke(new PlayFabError { ApiEndpoint = "/Client/" + call, ErrorMessage = "User not found" });
+                    PlayFabServer.Fail(call, "User not found", errorCallback);
                     return;
                 }
                 id = Guid.NewGuid().ToString("N").Substring(0, 16).ToUpperInvariant();
