@@ -90,13 +90,7 @@ public class FreeHandTests : SceneTest
         Host.Run(1);
         board.Color8();
         board.Blink();
-        bool[] lit = new bool[6];
-        for (int i = 0; i < lit.Length; i++)
-        {
-            Host.Run(i == 0 ? 0.45 : 0.3);
-            lit[i] = board.outputText.color.Equals(Color.red);
-        }
-        Assert.Equal(new[] { false, true, false, false, true, false }, lit);
+        Assert.Equal(new[] { "", "r1", "", "", "r1", "" }, Steps(new Graphic[] { null, board.outputText }, 0.45, 0.3, 6));
         Assert.Equal(0, X);
     }
 
