@@ -27,9 +27,9 @@ public class Ride : MonoBehaviour
         leftHand.gameObject.SetActive(false);
         float x = 0;
         x -= 45;
-        // Tilts the image 45 degrees back before the wave starts; the x and y parts come from this
-        // object's local position, not from the hand image.
-        rightImage.Rotate(new Vector3(transform.localPosition.x, transform.localPosition.y, x));
+        // Sets the image 45 degrees back from upright before the wave starts, whatever angle an
+        // earlier wave left it at.
+        rightImage.eulerAngles = new Vector3(0, 0, x);
         // 91 caps the steps, but the switch at 90 degrees restarts the other direction first, so
         // the wave never ends on its own.
         StartCoroutine("RightUp",91);
@@ -42,7 +42,7 @@ public class Ride : MonoBehaviour
         leftHand.gameObject.SetActive(true);
         float x = 0;
         x -= 45;
-        leftImage.Rotate(new Vector3(transform.localPosition.x, transform.localPosition.y, x));
+        leftImage.eulerAngles = new Vector3(0, 0, x);
         StartCoroutine("LeftUp", 91);
     }
 
@@ -55,7 +55,7 @@ public class Ride : MonoBehaviour
             // one frame and the speed follows the frame rate.
             yield return new WaitForSeconds(0.001f);
             sec -= 1;
-            rightImage.Rotate(new Vector3(transform.localPosition.x, transform.localPosition.y, 1));
+            rightImage.Rotate(new Vector3(0, 0, 1));
             
             k += 1;
 
@@ -77,7 +77,7 @@ public class Ride : MonoBehaviour
         {
             yield return new WaitForSeconds(0.001f);
             sec -= 1;
-            rightImage.Rotate(new Vector3(transform.localPosition.x, transform.localPosition.y, -1));
+            rightImage.Rotate(new Vector3(0, 0, -1));
             
             k -= 1;
             if (k <= -90)
@@ -95,7 +95,7 @@ public class Ride : MonoBehaviour
         {
             yield return new WaitForSeconds(0.001f);
             sec -= 1;
-            leftImage.Rotate(new Vector3(transform.localPosition.x, transform.localPosition.y, 1));
+            leftImage.Rotate(new Vector3(0, 0, 1));
            
             k += 1;
 
@@ -114,7 +114,7 @@ public class Ride : MonoBehaviour
         {
             yield return new WaitForSeconds(0.001f);
             sec -= 1;
-            leftImage.Rotate(new Vector3(transform.localPosition.x, transform.localPosition.y, -1));
+            leftImage.Rotate(new Vector3(0, 0, -1));
           
             k -= 1;
             if (k <= -90)

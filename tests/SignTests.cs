@@ -115,13 +115,14 @@ public class SignTests : SceneTest
         {
             r.rightHand = right; r.leftHand = left;
             r.rightImage = right.transform; r.leftImage = left.transform;
+            r.transform.localPosition = new Vector3(100, 200, 0); // the script's object off the origin
         });
         ride.Right();
         Assert.True(right.gameObject.activeSelf);
         Assert.False(left.gameObject.activeSelf);
         Assert.Equal(-45, right.transform.eulerAngles.z);
         Host.Run(1.8);
-        Assert.Equal(45, right.transform.eulerAngles.z);
+        Assert.Equal(new Vector3(0, 0, 45), right.transform.eulerAngles);
         Host.Run(1.8);
         Assert.Equal(-45, right.transform.eulerAngles.z);
         Host.Frame();
@@ -133,5 +134,9 @@ public class SignTests : SceneTest
         Assert.True(left.gameObject.activeSelf);
         Assert.Equal(-44, right.transform.eulerAngles.z);
         Assert.Equal(45, left.transform.eulerAngles.z);
+
+        // Back to the right hand, which stopped at -44: its wave starts again from -45.
+        ride.Right();
+        Assert.Equal(-45, right.transform.eulerAngles.z);
     }
 }
