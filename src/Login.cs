@@ -58,8 +58,8 @@ public class Login : MonoBehaviour {
             ProfileConstraints = new PlayerProfileViewConstraints { ShowLocations = true }
         };
 
-        // On failure only the report is logged, and no scene is loaded.
-        PlayFabClientAPI.GetPlayerProfile(request,ResultLocation, error => {Debug.LogError( error.GenerateErrorReport());return; });
+        // On failure the report is logged and the main menu opens, as after a failed sign-in.
+        PlayFabClientAPI.GetPlayerProfile(request,ResultLocation, error => {Debug.LogError( error.GenerateErrorReport());SceneManager.LoadScene("mainmenu");return; });
     }
 
 

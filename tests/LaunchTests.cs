@@ -1,4 +1,6 @@
 using PlayFab;
+using PlayFab.ClientModels;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -47,6 +49,17 @@ public class LaunchTests : SceneTest
         Assert.Equal("mainmenu", Scene);
         Assert.Null(PlayFabServer.PlayerId);
         Assert.Contains("Please check internet connection", console.ToString());
+    }
+
+    [Fact]
+    public void FailedProfileAfterSignInOpensTheMenu()
+    {
+        var login = Make<Login>("Login");
+        // The service answers the sign-in, then the network drops before the profile comes back.
+        PlayFabServer.Unreachable = true;
+        typeof(Login).GetMethod("OnLoginSuccess", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(login, new object[] { new LoginResult { PlayFabId = "A1" } });
+        Assert.Equal("mainmenu", Scene);
     }
 }
 
