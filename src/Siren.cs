@@ -48,7 +48,7 @@ public class Siren : MonoBehaviour
         {
             leds[i].color = Color.black;
         }
-
+        ledCount = 0;
         StartCoroutine("Type2A", 1);
     }
 
