@@ -25,11 +25,9 @@ public class Ride : MonoBehaviour
         StopAllCoroutines();
         rightHand.gameObject.SetActive(true);
         leftHand.gameObject.SetActive(false);
-        float x = 0;
-        x -= 45;
         // Sets the image 45 degrees back from upright before the wave starts, whatever angle an
         // earlier wave left it at.
-        rightImage.eulerAngles = new Vector3(0, 0, x);
+        rightImage.eulerAngles = new Vector3(0, 0, -45);
         // 91 caps the steps, but the switch at 90 degrees restarts the other direction first, so
         // the wave never ends on its own.
         StartCoroutine("RightUp",91);
@@ -40,9 +38,7 @@ public class Ride : MonoBehaviour
         StopAllCoroutines();
         rightHand.gameObject.SetActive(false);
         leftHand.gameObject.SetActive(true);
-        float x = 0;
-        x -= 45;
-        leftImage.eulerAngles = new Vector3(0, 0, x);
+        leftImage.eulerAngles = new Vector3(0, 0, -45);
         StartCoroutine("LeftUp", 91);
     }
 
