@@ -59,15 +59,14 @@ public class Login : MonoBehaviour {
         };
 
         // On failure the report is logged and the main menu opens, as after a failed sign-in.
-        PlayFabClientAPI.GetPlayerProfile(request,ResultLocation, error => {Debug.LogError( error.GenerateErrorReport());SceneManager.LoadScene("mainmenu");return; });
+        PlayFabClientAPI.GetPlayerProfile(request,ResultLocation, error => {Debug.LogError( error.GenerateErrorReport());SceneManager.LoadScene("mainmenu"); });
     }
 
 
    public void ResultLocation(GetPlayerProfileResult locationresult)
     {
 
-        List<LocationModel> locations = new List<LocationModel>();
-        locations = locationresult.PlayerProfile.Locations;
+        List<LocationModel> locations = locationresult.PlayerProfile.Locations;
         
         // With several locations the last one wins. With none, country stays null and matches no
         // list entry.
