@@ -21,7 +21,7 @@ public class FreeHand : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        tempColor = new Color32(255, 255, 255, 255);
+        tempColor = Color.white;
     }
 
     /// <summary>
